@@ -26,6 +26,8 @@ public class BoxLightControler : MonoBehaviour {
 	}
 	
 	public void display () {
+		// stop() disabled this script; the show runs again from here, as at game over.
+		enabled = true ;
 		BoxLightState.getInstance () ;
 		BoxLightState.start () ;
 	}

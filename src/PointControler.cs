@@ -260,7 +260,7 @@ public class PointControler : MonoBehaviour {
 			CameraBehaviour.cameraMoved = false;
 			
 			switch (GameMode.gameMode) {
-			case GameMode.Normal_Mode :
+			case GameMode.GAME_MODE_ADVANCE :
 			{
 				GUI_Controler.GetComponent<GUIControler> ().displayScoreBoard (score) ;
 				// Total Score Control
@@ -268,7 +268,7 @@ public class PointControler : MonoBehaviour {
 				
 				break ;
 			}
-			case GameMode.Progressive_Mode :
+			case GameMode.GAME_MODE_PROGRESSIVE :
 			{
 				GUI_Controler.GetComponent<GUIControler> ().displayProgressiveScoreBoard (score) ;
 				// Total Score Control

@@ -32,6 +32,8 @@ public class RoadLightControler : MonoBehaviour {
 	}
 	
 	public void display () {
+		// stop() disabled this script; the show runs again from here, as at game over.
+		enabled = true ;
 		RoadLightState.getInstance () ;
 		RoadLightState.start () ;
 	}

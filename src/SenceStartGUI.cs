@@ -244,6 +244,8 @@ public class SenceStartGUI : MonoBehaviour {
 				loadingImage.active = true;
 				loadingImage.animation.Play();
 				GameMode.gameMode = 2;
+				// A progressive run starts again from its first round.
+				ProgressiveStater.initRound();
 				StartCoroutine(this.waitStartPlaying());
 				endGUI();
 			}
