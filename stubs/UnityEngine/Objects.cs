@@ -199,8 +199,6 @@ namespace UnityEngine {
 	}
 
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
-
 		public void Play () {
 			Engine.Log ("AudioSource.Play " + gameObject.name);
 		}
@@ -222,7 +220,6 @@ namespace UnityEngine {
 
 	public enum WrapMode {
 		Default = 0,
-		Once = 1,
 		Loop = 2
 	}
 
@@ -305,8 +302,6 @@ namespace UnityEngine {
 	/// A perspective camera with a vertical field of view of 60 degrees.
 	/// </summary>
 	public class Camera : Behaviour {
-		public float fieldOfView = 60f;
-
 		public static Camera main {
 			get {
 				foreach (GameObject go in Engine.objects) {
@@ -319,7 +314,7 @@ namespace UnityEngine {
 		}
 
 		public Ray ScreenPointToRay (Vector3 position) {
-			float t = (float)System.Math.Tan (fieldOfView * Mathf.PI / 360f);
+			float t = (float)System.Math.Tan (60f * Mathf.PI / 360f);
 			float aspect = (float)Screen.width / Screen.height;
 			Vector3 d = new Vector3 ((2f * position.x / Screen.width - 1f) * t * aspect, (2f * position.y / Screen.height - 1f) * t, 1f);
 			return new Ray (transform.position, transform.rotation * d);

@@ -12,7 +12,7 @@ namespace UnityEngine {
 	public static class Engine {
 		public const float FRAME_TIME = 1f / 60f;
 
-		public static List<GameObject> objects = new List<GameObject> ();
+		internal static List<GameObject> objects = new List<GameObject> ();
 		public static List<string> log = new List<string> ();
 		public static bool running = true;
 		internal static bool building;
@@ -292,7 +292,6 @@ namespace UnityEngine {
 	public enum TouchPhase {
 		Began,
 		Moved,
-		Stationary,
 		Ended,
 		Canceled
 	}
@@ -303,7 +302,6 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode {
-		None = 0,
 		Escape = 27
 	}
 
