@@ -58,6 +58,8 @@ public static class Levels {
 	static GameObject Hole<T> (string name, float x, float z, float width, float depth) where T : MonoBehaviour, new () {
 		GameObject go = Trigger (name, x, HOLE_Y, z, width, 0.8f, depth);
 		go.AddComponent<T> ();
+		// The cup: a ball that falls into the hole rests there.
+		Make (name + "Cup", x, HOLE_Y, z).AddComponent<BoxCollider> ().size = new Vector3 (width, 0.8f, depth);
 		return go;
 	}
 
@@ -186,7 +188,9 @@ public static class Levels {
 		}
 		GameObject swipe = Make ("SwipeSurface", 0, ZERO_Y, 0);
 		swipe.layer = 13;
-		swipe.AddComponent<BoxCollider> ().size = new Vector3 (3f, 0.02f, 4f);
+		BoxCollider surface = swipe.AddComponent<BoxCollider> ();
+		surface.size = new Vector3 (3f, 0.02f, 4f);
+		surface.isTrigger = true;
 
 		// The menus and boards.
 		GUIControler gui = Make ("GUIControler", 0, 0, 0).AddComponent<GUIControler> ();

@@ -119,6 +119,7 @@ public class RoundTests {
 		Engine.Wait (1f);
 		Engine.Swipe (240, 100, 240, 250, 0.11f);
 		Engine.Wait (4f);
+		Assert.Equal (1, Game.Logged ("Animation.Play default on ScoreBoard"));
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal (Game.Points.score.ToString (), Game.Get<GUIText> ("ScoreText").text);
 		Assert.Equal ("900", Game.Get<GUIText> ("HighScoreText").text);

@@ -393,6 +393,10 @@ namespace UnityEngine {
 				if (b == null || !go.active || b.isKinematic) {
 					continue;
 				}
+				if (Resting (go.transform.position)) {
+					b.velocity = Vector3.zero;
+					continue;
+				}
 				b.velocity = b.velocity + (gravity + b.force) * dt;
 				b.angularVelocity = b.angularVelocity + b.torque * dt;
 				if (b.angularVelocity.magnitude > b.maxAngularVelocity) {
@@ -403,6 +407,20 @@ namespace UnityEngine {
 				go.transform.position = go.transform.position + b.velocity * dt;
 			}
 			Engine.TouchTriggers ();
+		}
+
+		/// <summary>
+		/// The only collision: a rigidbody that has come inside a solid (not trigger) box collider
+		/// of an object without a rigidbody comes to rest there, as a ball caught in a hole.
+		/// </summary>
+		static bool Resting (Vector3 p) {
+			foreach (GameObject go in Engine.objects) {
+				BoxCollider box = go.GetComponent<BoxCollider> ();
+				if (box != null && go.active && !box.isTrigger && go.rigidbody == null && box.Contains (p)) {
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
