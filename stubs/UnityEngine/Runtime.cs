@@ -121,6 +121,10 @@ namespace UnityEngine {
 			}
 		}
 
+		/// <summary>
+		/// One frame: Start where due, Update, coroutines and Invoke, the fixed steps that the
+		/// scaled time owes (FixedUpdate, then physics), LateUpdate, OnGUI, then a requested level.
+		/// </summary>
 		public static void Frame () {
 			frameCount++;
 			Time.time += FRAME_TIME * Time.timeScale;
