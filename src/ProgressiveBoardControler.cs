@@ -23,8 +23,6 @@ public class ProgressiveBoardControler : MonoBehaviour {
 				GameStateControler.TICKET_STATE_ADD) ;
 			ticketsText.text = ProgressiveStater.getTotalTickets (round).ToString () ;
 			ProgressiveStater.nextRound () ;
-		} else {
-			ticketsText.text = string.Empty ;
 		}
 	}
 	
