@@ -256,11 +256,15 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// The stand-in renderer: what the screen shows now, one line an object, then the buttons
-		/// drawn in the last OnGUI.
+		/// The stand-in renderer: the camera it draws from, what the screen shows now, one line an
+		/// object, then the buttons drawn in the last OnGUI.
 		/// </summary>
 		public static string Show () {
 			StringBuilder s = new StringBuilder ();
+			Camera camera = Camera.main;
+			if (camera != null) {
+				s.AppendLine ("camera " + camera.gameObject.name + " at " + camera.transform.position + " rotation " + camera.transform.rotation.eulerAngles);
+			}
 			foreach (GameObject go in objects) {
 				Renderer r = go.renderer;
 				GUITexture gt = go.guiTexture;
@@ -277,6 +281,10 @@ namespace UnityEngine {
 				}
 				if (text != null) {
 					s.Append (" guiText \"" + text.text + "\" font " + (text.font != null ? text.font.name : "default"));
+				}
+				TrailRenderer trail = go.GetComponent<TrailRenderer> ();
+				if (trail != null && trail.enabled) {
+					s.Append (" trail");
 				}
 				s.AppendLine ();
 			}
