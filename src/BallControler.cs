@@ -34,7 +34,7 @@ public class BallControler : MonoBehaviour
 	public GameObject[] ball = new GameObject[TOTAL_BALL_NUMBER];
 	public int[] ballState = new int[TOTAL_BALL_NUMBER];
 	public float[] lastFrameTime = new float[TOTAL_BALL_NUMBER];
-	public Transform[] lastFramePos = new Transform[TOTAL_BALL_NUMBER];
+	public Vector3[] lastFramePos = new Vector3[TOTAL_BALL_NUMBER];
 	public float[] curFrameTime = new float[TOTAL_BALL_NUMBER];
 	public Transform[] curFramePos = new Transform[TOTAL_BALL_NUMBER];
 	public int curBallIndex;
@@ -190,9 +190,8 @@ public class BallControler : MonoBehaviour
 	{
 		for (int i = 0; i < TOTAL_BALL_NUMBER; i++) {
 			if (ballState[i] == BALL_STATE_ROLLING) {
-				// Stores the Transform reference, not a copy, so lastFramePos and curFramePos
-				// point at the same live transform.
-				lastFramePos[i] = ball[i].transform;
+				// Stores a copy of the position, apart from the live transform that curFramePos holds.
+				lastFramePos[i] = ball[i].transform.position;
 				lastFrameTime[i] = Time.time;
 			}
 		}
@@ -364,7 +363,7 @@ public class BallControler : MonoBehaviour
 			if (Screen.height > 900 && intentionForceZ > 620f) {
 				intentionForceZ = 620f;
 			}
-			lastFramePos[curBallIndex] = ball[curBallIndex].transform;
+			lastFramePos[curBallIndex] = ball[curBallIndex].transform.position;
 			lastFrameTime[curBallIndex] = Time.time;
 			ballState[curBallIndex] = BALL_STATE_ROLLING;
 			ball[curBallIndex].active = true;
@@ -467,7 +466,7 @@ public class BallControler : MonoBehaviour
 		float curVz = ball[ballIndex].rigidbody.velocity.z;
 		// Splits the last frame at the moment of crossing: time1 is the time up to the pass box,
 		// and time2 is the leftover time spent flying.
-		float time1 =  (passBox.position.z - lastFramePos[ballIndex].position.z) / curVz;
+		float time1 =  (passBox.position.z - lastFramePos[ballIndex].z) / curVz;
 		float time2 = framePeriod - time1;
 		// Uses the railway's x tilt angle to turn along-slope distance and speed into world y and
 		// z.
@@ -476,7 +475,7 @@ public class BallControler : MonoBehaviour
 		float deltairYPosition = curVz * time2 - Physics.gravity.y * cosAlpha * time2 * time2 / 2;
 		ball[ballIndex].transform.position = 
 			new Vector3(curFramePos[ballIndex].position.x, 
-				lastFramePos[ballIndex].position.y + deltairYPosition * sinAlpha + BALL_RADIUS * cosAlpha, 
+				lastFramePos[ballIndex].y + deltairYPosition * sinAlpha + BALL_RADIUS * cosAlpha, 
 				passBox.position.z + deltairYPosition * cosAlpha - BALL_RADIUS * sinAlpha);
 		// FLY_Z_SENSIVITY multiplies into y twice, once inside the vector and once on the whole
 		// vector, but only once into x and z.
@@ -543,7 +542,7 @@ public class BallControler : MonoBehaviour
 
 	void flickBall2()
 	{
-		if (curBallIndex < TOTAL_BALL_NUMBER && ballState[curBallIndex] == BALL_STATE_HOLD && Vector3.Distance(startPoint, endPosition) > 2f && endPosition.z > startPosition.z && startTime < endTime) {
+		if (curBallIndex < TOTAL_BALL_NUMBER && ballState[curBallIndex] == BALL_STATE_HOLD && Vector3.Distance(startPosition, endPosition) > 2f && endPosition.z > startPosition.z && startTime < endTime) {
 			// World-space swipe velocity, scaled to 80 %. The z clamp sets a positive value, so
 			// its sign is dropped.
 			Vector3 deltaStep = (endPosition - startPosition) / (endTime - startTime);
@@ -558,7 +557,7 @@ public class BallControler : MonoBehaviour
 			} else if (deltaStep.x < MIN_BALL_VELOCITY_X) {
 				deltaStep.x = MIN_BALL_VELOCITY_X;
 			}
-			lastFramePos[curBallIndex] = ball[curBallIndex].transform;
+			lastFramePos[curBallIndex] = ball[curBallIndex].transform.position;
 			lastFrameTime[curBallIndex] = Time.time;
 			ballState[curBallIndex] = BALL_STATE_ROLLING;
 			ball[curBallIndex].active = true;

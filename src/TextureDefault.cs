@@ -18,7 +18,7 @@ public class TextureDefault : TextureInfo {
 		COL_shellInside= new Color (175F/256, 19F/256,  9F/256,   255F/255);//껍질안
 		COL_frontNet   = new Color (45F/256,  63F/256,  158F/256, 255F/255);//그물-앞
 		COL_sideNet    = new Color (45F/256,  63F/256,  158F/256, 255F/255);//그물-옆
-		COL_shining    = new Color (255F/255, 255F/255, 26F/226,  255F/255);//빛나는것
+		COL_shining    = new Color (255F/255, 255F/255, 26F/256,  255F/255);//빛나는것
 		// Color is a struct, so the star keeps its own copy of the shining colour.
 		COL_star       = COL_shining;
 		lightFlag = false;

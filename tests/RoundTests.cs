@@ -55,13 +55,17 @@ public class RoundTests {
 	[Fact]
 	public void RaycastFlickUsesWorldSpeedAndTheTrail () {
 		Game.Play (Game.NEW_GAME, Pref ("game_new_method", 1));
-		Engine.Swipe (240, 50, 240, 350, 0.15f);
+		Engine.Swipe (240, 50, 240, 500, 0.3f);
 		Engine.Wait (1.5f);
 		Assert.True (Game.Balls.ball[0].GetComponent<TrailRenderer> ().enabled);
 		Assert.Equal (30, Game.Points.score);
-		Engine.Swipe (240, 50, 240, 350, 1f);
+		Engine.Swipe (240, 50, 240, 500, 1f);
 		Engine.Wait (1.5f);
 		Assert.Equal (40, Game.Points.score);
+		// A swipe of about half a unit on the surface, under the 2 units that a flick needs.
+		Engine.Swipe (240, 50, 240, 200, 0.1f);
+		Engine.Wait (1.5f);
+		Assert.Equal (-1, Game.Balls.ballState[2]);
 	}
 
 	[Fact]
