@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Keeps a static copy of every stored value. The setters update the copy and write it to
-/// PlayerPrefs1, and most of them flush at once.
+/// PreviewLabs.PlayerPrefs, and most of them flush at once.
 /// </summary>
 public class GameStateControler {
 	/***
@@ -58,7 +58,7 @@ public class GameStateControler {
 	 **/
 	public static void saveState() {
 		// Flushes writes that were not flushed when made, such as those from addTotalTickets.
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	/**
@@ -66,8 +66,8 @@ public class GameStateControler {
 	 * Error: pref key already used as Int
 	 **/
 	public static void freshData() {
-		PreviewLabs.PlayerPrefs1.SetString(GlobalDefine.TMP_STR, string.Empty);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetString(GlobalDefine.TMP_STR, string.Empty);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	/**
@@ -75,75 +75,75 @@ public class GameStateControler {
 	 **/
 	public static void clearData() {
 		// Removes every stored key, including high score, tickets and items.
-		PreviewLabs.PlayerPrefs1.DeleteAll();
+		PreviewLabs.PlayerPrefs.DeleteAll();
 	}
 	
 	// *** firstIntoShop
 	public static void setFirstIntoShop(){
 		firstIntoShop = 1;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_FIRST_INTO_SHOP, firstIntoShop);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_FIRST_INTO_SHOP, firstIntoShop);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static void getFirstIntoShop(){
-		firstIntoShop = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_FIRST_INTO_SHOP, 
+		firstIntoShop = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_FIRST_INTO_SHOP, 
 			GlobalDefine.GAME_FIRST_INTO_SHO_DEFAULT);
 	}
 	
 	// *** sound 
 	public static void setSound(bool sounded){
 		sound = sounded;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_SOUND, (sounded ? 1 : 0));
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_SOUND, (sounded ? 1 : 0));
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static bool getSound(){
 		// Any stored value other than 1 reads as false.
-		sound = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_SOUND, GlobalDefine.GAME_SOUND_DEFAULT) == 1 ? true : false;
+		sound = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_SOUND, GlobalDefine.GAME_SOUND_DEFAULT) == 1 ? true : false;
 		return sound;
 	}
 	
 	// *** gravity 
 	public static void setGravity(bool gravityed){
 		gravity = gravityed;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_GRAVITY, (gravity ? 1 : 0));
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_GRAVITY, (gravity ? 1 : 0));
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static bool getGravity(){
-		gravity = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_GRAVITY, GlobalDefine.GAME_GRAVITY_DEFAULT) == 1 ? true : false;
+		gravity = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_GRAVITY, GlobalDefine.GAME_GRAVITY_DEFAULT) == 1 ? true : false;
 		return gravity;
 	}
 	
 	// *** newMethod 
 	public static void setNewMethod(bool newNewMethod){
 		newMethod = newNewMethod;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_NEW_METHOD, (newMethod ? 1 : 0));
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_NEW_METHOD, (newMethod ? 1 : 0));
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static bool getNewMethod(){
-		newMethod = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_NEW_METHOD, GlobalDefine.GAME_NEW_METHOD_DEFAULT) == 1 ? true : false;
+		newMethod = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_NEW_METHOD, GlobalDefine.GAME_NEW_METHOD_DEFAULT) == 1 ? true : false;
 		return newMethod;
 	}
 	
 	// *** sence 
 	public static void setSence(int newSence){
 		sence = newSence;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_SENCE, sence);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_SENCE, sence);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static int getSence(){
-		sence = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_SENCE, GlobalDefine.GAME_SENCE_DEFAULT);
+		sence = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_SENCE, GlobalDefine.GAME_SENCE_DEFAULT);
 		return sence;
 	}
 	
 	public static int getNextSence(){
 		// 8 must equal SenceInfo.SENCE_NUMBER. Stepping forward from scene 7 wraps to 0.
 		sence = (sence + 1) % 8;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_SENCE, sence);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_SENCE, sence);
+		PreviewLabs.PlayerPrefs.Flush();
 		return sence;
 	}
 	
@@ -151,8 +151,8 @@ public class GameStateControler {
 		// Adding 8 keeps the result non-negative, because C# % keeps the sign of the left operand.
 		// From 0 this gives 7.
 		sence = (sence - 1 + 8) % 8;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_SENCE, sence);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_SENCE, sence);
+		PreviewLabs.PlayerPrefs.Flush();
 		return sence;
 	}
 	
@@ -161,13 +161,13 @@ public class GameStateControler {
 		// Scores equal to or below the current high score are ignored and not written.
 		if(newHighScore > highScore){
 			highScore = newHighScore;
-			PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_HIGHSCORE, newHighScore);
-			PreviewLabs.PlayerPrefs1.Flush();
+			PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_HIGHSCORE, newHighScore);
+			PreviewLabs.PlayerPrefs.Flush();
 		}
 	}
 	
 	public static int getHighScore(){
-		highScore = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_HIGHSCORE, GlobalDefine.GAME_HIGHSCORE_DEFAULT);
+		highScore = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_HIGHSCORE, GlobalDefine.GAME_HIGHSCORE_DEFAULT);
 		return highScore;
 	}
 	
@@ -179,18 +179,18 @@ public class GameStateControler {
 			addTotalTickets(newLeftTickets - leftTickets);
 		}
 		leftTickets = newLeftTickets;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_LEFT_TICKETS, leftTickets);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_LEFT_TICKETS, leftTickets);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static int getLeftTickets(){
-		leftTickets = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_LEFT_TICKETS, GlobalDefine.GAME_LEFT_TICKETS_DEFAULT);
+		leftTickets = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_LEFT_TICKETS, GlobalDefine.GAME_LEFT_TICKETS_DEFAULT);
 		return leftTickets;
 	}
 	
 	// *** totaltickets
 	public static int getTotalTickets(){
-		totalTickets = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_TOTAL_TICKETS, GlobalDefine.GAME_TOTAL_TICKEST_DEFAULT);
+		totalTickets = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_TOTAL_TICKETS, GlobalDefine.GAME_TOTAL_TICKEST_DEFAULT);
 		return totalTickets;
 	}
 	
@@ -199,32 +199,32 @@ public class GameStateControler {
 		// flushes straight after calling it.
 		if(addition > 0){
 			totalTickets += addition;
-			PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_TOTAL_TICKETS, totalTickets);
+			PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_TOTAL_TICKETS, totalTickets);
 		}
 	}
 	
 	// *** totalscore
 	public static int getTotalScore(){
-		totalScore = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.GAME_TOTAL_SCORE, GlobalDefine.GAME_TOTAL_SCORE_DEFAULT);
+		totalScore = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.GAME_TOTAL_SCORE, GlobalDefine.GAME_TOTAL_SCORE_DEFAULT);
 		return totalScore;
 	}
 	
 	public static void addTotalScore(int addition){
 		totalScore += addition;
 		
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.GAME_TOTAL_SCORE, totalScore);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_TOTAL_SCORE, totalScore);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	// *** itemCount
 	public static void setItemCount(int newItemCount){
 		itemCount = newItemCount;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.ITEM_COUNT, itemCount);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.ITEM_COUNT, itemCount);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static int getItemCount(){
-		itemCount = PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.ITEM_COUNT, GlobalDefine.ITEM_COUNT_DEFAULT);
+		itemCount = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.ITEM_COUNT, GlobalDefine.ITEM_COUNT_DEFAULT);
 		return itemCount;
 	}
 	
@@ -235,8 +235,8 @@ public class GameStateControler {
 		// Writes only to slots below itemCount. Anything else returns false and stores nothing.
 		if(itemIndex < itemCount){
 			items[itemIndex] = newItemID;
-			PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.ITEM_INDEX_ + itemIndex.ToString(), items[itemIndex]);
-			PreviewLabs.PlayerPrefs1.Flush();
+			PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.ITEM_INDEX_ + itemIndex.ToString(), items[itemIndex]);
+			PreviewLabs.PlayerPrefs.Flush();
 			return true;
 		}
 		return false;
@@ -257,10 +257,10 @@ public class GameStateControler {
 		items[itemCount] = newItemID;
 		// The item is stored under its index before itemCount is incremented, so the key names the
 		// slot that was just filled.
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.ITEM_INDEX_ + itemCount.ToString(), items[itemCount]);
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.ITEM_INDEX_ + itemCount.ToString(), items[itemCount]);
 		itemCount++;
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.ITEM_COUNT, itemCount);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.ITEM_COUNT, itemCount);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 	
 	public static void sellItem(int sellItemID){
@@ -283,7 +283,7 @@ public class GameStateControler {
 	
 	public static int getItem(int itemIndex){
 		if(itemIndex < itemCount){
-			items[itemIndex] = (int)PreviewLabs.PlayerPrefs1.GetInt(GlobalDefine.ITEM_INDEX_ + itemIndex.ToString(), 
+			items[itemIndex] = (int)PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.ITEM_INDEX_ + itemIndex.ToString(), 
 				GlobalDefine.ITEM_INDEX_DEFAULT);
 			return items[itemIndex];
 		}
@@ -295,9 +295,9 @@ public class GameStateControler {
 		// Must compact first so that the slots written and the count stored match.
 		freshItem();
 		for(int i = 0; i < itemCount; i++){
-			PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.ITEM_INDEX_ + i.ToString(), items[i]);
+			PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.ITEM_INDEX_ + i.ToString(), items[i]);
 		}
-		PreviewLabs.PlayerPrefs1.SetInt(GlobalDefine.ITEM_COUNT, itemCount);
-		PreviewLabs.PlayerPrefs1.Flush();
+		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.ITEM_COUNT, itemCount);
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 }

@@ -31,9 +31,9 @@ static class Game {
 	/// Stores the given settings as a player's earlier runs would, then starts a game from the menu.
 	/// </summary>
 	public static void Play (int button, params (string key, int value)[] prefs) {
-		PlayerPrefs1.DeleteAll ();
+		PlayerPrefs.DeleteAll ();
 		foreach (var p in prefs) {
-			PlayerPrefs1.SetInt (p.key, p.value);
+			PlayerPrefs.SetInt (p.key, p.value);
 		}
 		Menu ();
 		TapButton (button);

@@ -99,7 +99,7 @@ public class RoundTests {
 		Assert.True (points.starsEmiter.emit);
 		Assert.Equal (1, Game.Logged ("AudioSource.Play ShiningHoleSound"));
 		Assert.True (GameObject.Find ("Main Camera").animation.IsPlaying ("default"));
-		Assert.Equal (200, PlayerPrefs1.GetInt ("game_highscore", 0));
+		Assert.Equal (200, PlayerPrefs.GetInt ("game_highscore", 0));
 		Assert.Equal ("number_6", Game.Shown ("BallsLeft"));
 		Engine.Wait (1.1f);
 		Assert.False (points.starsEmiter.emit);

@@ -30,7 +30,7 @@ public class RulesTests {
 		Assert.Equal (6, GameStateControler.sence);
 		Assert.Equal (1, GameStateControler.firstIntoShop);
 		Assert.Equal (70, GameStateControler.totalScore);
-		Assert.Contains ("game_sence=6", System.IO.File.ReadAllText (PlayerPrefs1.FILE));
+		Assert.Contains ("game_sence=6", System.IO.File.ReadAllText (PlayerPrefs.FILE));
 		GameStateControler.clearData ();
 		GameStateControler.init ();
 		Assert.Equal (SenceInfo.SENCE_ROAD, GameStateControler.sence);
@@ -42,7 +42,7 @@ public class RulesTests {
 		GameStateControler.setSence (7);
 		Assert.Equal (0, GameStateControler.getNextSence ());
 		Assert.Equal (7, GameStateControler.getFrontSence ());
-		Assert.Equal (7, PlayerPrefs1.GetInt (GlobalDefine.GAME_SENCE, -1));
+		Assert.Equal (7, PlayerPrefs.GetInt (GlobalDefine.GAME_SENCE, -1));
 	}
 
 	[Fact]

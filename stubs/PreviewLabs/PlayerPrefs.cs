@@ -1,11 +1,11 @@
 // Working replacement for the PreviewLabs PlayerPrefs plug-in (outside code that can't be had
 // here): values in memory, read from one text file (key=value a line) at first use, written back
-// by Flush. The file is PlayerPrefs1.FILE in the working directory.
+// by Flush. The file is PlayerPrefs.FILE in the working directory.
 using System.Collections.Generic;
 using System.IO;
 
 namespace PreviewLabs {
-	public static class PlayerPrefs1 {
+	public static class PlayerPrefs {
 		public static string FILE = "playerprefs.txt";
 		static Dictionary<string, string> values;
 
