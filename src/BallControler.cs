@@ -205,7 +205,7 @@ public class BallControler : MonoBehaviour
 		lightFlag = true;
 
 		switch (GameMode.gameMode) {
-		case 2:
+		case GameMode.GAME_MODE_PROGRESSIVE:
 			showProgressvieNextGoal();
 			break;
 		}

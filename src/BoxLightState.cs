@@ -33,7 +33,7 @@ class BoxLightState {
 	/// Per style, how many frame-range bounces to play before switching style; one entry is needed
 	/// per STYLE_NUMBER.
 	/// </summary>
-	public static int[] lightsCount = new int[2] ;
+	public static int[] lightsCount = new int[STYLE_NUMBER] ;
 	public static int lightCount = 0 ;
 	
 	/// <summary>

@@ -8,7 +8,7 @@ public class GameIniter : MonoBehaviour {
 	
 	
 	public GameObject loadingImage;
-	public Texture[] TT_background = new Texture[8];
+	public Texture[] TT_background = new Texture[SenceInfo.SENCE_NUMBER];
 
 	/// <summary>
 	/// Awake runs before any Start, so state and catalogue are ready before any other object reads

@@ -140,17 +140,17 @@ public class GameStateControler {
 	}
 	
 	public static int getNextSence(){
-		// 8 must equal SenceInfo.SENCE_NUMBER. Stepping forward from scene 7 wraps to 0.
-		sence = (sence + 1) % 8;
+		// Stepping forward from scene 7 wraps to 0.
+		sence = (sence + 1) % SenceInfo.SENCE_NUMBER;
 		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_SENCE, sence);
 		PreviewLabs.PlayerPrefs.Flush();
 		return sence;
 	}
 	
 	public static int getFrontSence(){
-		// Adding 8 keeps the result non-negative, because C# % keeps the sign of the left operand.
-		// From 0 this gives 7.
-		sence = (sence - 1 + 8) % 8;
+		// Adding SENCE_NUMBER keeps the result non-negative, because C# % keeps the sign of the left
+		// operand. From 0 this gives 7.
+		sence = (sence - 1 + SenceInfo.SENCE_NUMBER) % SenceInfo.SENCE_NUMBER;
 		PreviewLabs.PlayerPrefs.SetInt(GlobalDefine.GAME_SENCE, sence);
 		PreviewLabs.PlayerPrefs.Flush();
 		return sence;

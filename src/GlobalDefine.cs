@@ -51,9 +51,9 @@ public class GlobalDefine {
 	public static int GAME_GRAVITY_DEFAULT = 1;
 	public static int GAME_NEW_METHOD_DEFAULT = 0;
 	/// <summary>
-	/// A first launch starts on scene 2, which is SenceInfo.SENCE_ROAD.
+	/// A first launch starts on the road scene.
 	/// </summary>
-	public static int GAME_SENCE_DEFAULT = 2;
+	public static int GAME_SENCE_DEFAULT = SenceInfo.SENCE_ROAD;
 	public static int GAME_HIGHSCORE_DEFAULT = 0;
 	public static int GAME_LEFT_TICKETS_DEFAULT = 0;
 	public static int GAME_TOTAL_TICKEST_DEFAULT = 0;

@@ -18,22 +18,22 @@ public class SceneEffectControler : MonoBehaviour {
 			// Scene numbers match those used by TextureControler; scene 2 and unknown scenes get
 			// no effect.
 			switch (GameStateControler.sence){
-			case 1:
+			case SenceInfo.SENCE_WINTER:
 				winterEffect.SetActiveRecursively(true);
 				break;
-			case 4:
+			case SenceInfo.SENCE_STAR:
 				starEffect.SetActiveRecursively(true);
 				break;
-			case 3:
+			case SenceInfo.SENCE_CASTLE:
 				castleEffect.SetActiveRecursively(true);
 				break;
-			case 5:
+			case SenceInfo.SENCE_STAGE:
 				stageEffect.SetActiveRecursively(true);
 				break;
-			case 7:
+			case SenceInfo.SENCE_UNDERSEA:
 				underseaEffect.SetActiveRecursively(true);
 				break;
-			case 6:
+			case SenceInfo.SENCE_BEACH:
 				beachEffect.SetActiveRecursively(true);
 				break;
 			}

@@ -234,8 +234,8 @@ public class SenceStartGUI : MonoBehaviour {
 				// The loading animation gets 0.5 s to play before the playing scene loads.
 				loadingImage.active = true;
 				loadingImage.animation.Play();
-				// gameMode 1 is a normal game and 2 is progressive, read by the playing scene.
-				GameMode.gameMode = 1;
+				// The playing scene reads the mode.
+				GameMode.gameMode = GameMode.GAME_MODE_ADVANCE;
 				StartCoroutine(this.waitStartPlaying());
 				endGUI();
 			}
@@ -243,7 +243,7 @@ public class SenceStartGUI : MonoBehaviour {
 			if(GUI.Button(GUI_STATES.BT_Progressive,string.Empty,"progressive_button")){
 				loadingImage.active = true;
 				loadingImage.animation.Play();
-				GameMode.gameMode = 2;
+				GameMode.gameMode = GameMode.GAME_MODE_PROGRESSIVE;
 				// A progressive run starts again from its first round.
 				ProgressiveStater.initRound();
 				StartCoroutine(this.waitStartPlaying());

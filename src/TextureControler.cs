@@ -29,25 +29,25 @@ public class TextureControler : MonoBehaviour {
 	void Awake () {
 		// Scene numbers 1 to 7 pick a theme; any other value falls back to the default.
 		switch (GameStateControler.sence) {
-		case 1 :
+		case SenceInfo.SENCE_WINTER :
 			textureInfo = new TextureWinter () ;
 			break ;
-		case 2 :
+		case SenceInfo.SENCE_ROAD :
 			textureInfo = new TextureRoad () ;
 			break ;
-		case 3 :
+		case SenceInfo.SENCE_CASTLE :
 			textureInfo =  new TextureCastle () ;
 			break ;
-		case 4 :
+		case SenceInfo.SENCE_STAR :
 			textureInfo = new TextureStar () ;
 			break ;
-		case 5 :
+		case SenceInfo.SENCE_STAGE :
 			textureInfo = new TextureStage () ;
 			break ;
-		case 6 :
+		case SenceInfo.SENCE_BEACH :
 			textureInfo = new TextureBeach () ;
 			break ;
-		case 7 :
+		case SenceInfo.SENCE_UNDERSEA :
 			textureInfo = new TextureUndersea () ;
 			break ;
 		default :
