@@ -7,11 +7,8 @@ public class GUI_Scaler : MonoBehaviour {
 	float mHeightScale;
 	
 	void Awake () {
-		int screenW = Screen.width;
-		int screenH = Screen.height;
-
-		float screenWscale = (float)screenW / (float)GlobalDefine.STANDARD_SCREEN_WIDTH;
-		float screenHscale = (float)screenH / (float)GlobalDefine.STANDARD_SCREEN_HEIGHT;
+		float screenWscale = (float)Screen.width / GlobalDefine.STANDARD_SCREEN_WIDTH;
+		float screenHscale = (float)Screen.height / GlobalDefine.STANDARD_SCREEN_HEIGHT;
 		float textureW = guiTexture.pixelInset.width * screenWscale;
 		float textureH = guiTexture.pixelInset.height * screenHscale;
 

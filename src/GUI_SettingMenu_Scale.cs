@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class GUI_SettingMenu_Scale : MonoBehaviour {
 	void Awake () {
-		float screenWscale = (float)Screen.width / (float)GlobalDefine.STANDARD_SCREEN_WIDTH;
-		float screenHscale = (float)Screen.height / (float)GlobalDefine.STANDARD_SCREEN_HEIGHT;
-		float textureW = (float)guiTexture.pixelInset.width * screenWscale;
-		float textureH = (float)guiTexture.pixelInset.height * screenHscale;
+		float screenWscale = (float)Screen.width / GlobalDefine.STANDARD_SCREEN_WIDTH;
+		float screenHscale = (float)Screen.height / GlobalDefine.STANDARD_SCREEN_HEIGHT;
+		float textureW = guiTexture.pixelInset.width * screenWscale;
+		float textureH = guiTexture.pixelInset.height * screenHscale;
 		// Same scaling as GUI_Scale, but both x and y are always reset to 0 and there is no
 		// screen-size check.
 		guiTexture.pixelInset = new Rect(0, 0, textureW, textureH);

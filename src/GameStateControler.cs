@@ -283,7 +283,7 @@ public class GameStateControler {
 	
 	public static int getItem(int itemIndex){
 		if(itemIndex < itemCount){
-			items[itemIndex] = (int)PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.ITEM_INDEX_ + itemIndex.ToString(), 
+			items[itemIndex] = PreviewLabs.PlayerPrefs.GetInt(GlobalDefine.ITEM_INDEX_ + itemIndex.ToString(), 
 				GlobalDefine.ITEM_INDEX_DEFAULT);
 			return items[itemIndex];
 		}

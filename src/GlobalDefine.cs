@@ -19,14 +19,14 @@ public class GlobalDefine {
 	/// These are computed once, when the class is first used, so they do not follow later
 	/// resolution changes.
 	/// </summary>
-	public static float SCREEN_SCALE_WIDTH = ((float)Screen.width) / (float)STANDARD_SCREEN_WIDTH;
-	public static float SCREEN_SCALE_HEIGHT = ((float)Screen.height) / (float)STANDARD_SCREEN_HEIGHT;
+	public static float SCREEN_SCALE_WIDTH = (float)Screen.width / STANDARD_SCREEN_WIDTH;
+	public static float SCREEN_SCALE_HEIGHT = (float)Screen.height / STANDARD_SCREEN_HEIGHT;
 	
 	/// <summary>
 	/// Reciprocal of the scale. For example, a 720-wide screen gives 480/720, about 0.667.
 	/// </summary>
-	public static float SCREEN_SCALE_WIDTH_REC = ((float)STANDARD_SCREEN_WIDTH / (float)Screen.width);
-	public static float SCREEN_SCALE_HEIGHT_REC = ((float)STANDARD_SCREEN_HEIGHT / (float)Screen.height);
+	public static float SCREEN_SCALE_WIDTH_REC = (float)STANDARD_SCREEN_WIDTH / Screen.width;
+	public static float SCREEN_SCALE_HEIGHT_REC = (float)STANDARD_SCREEN_HEIGHT / Screen.height;
 	
 	public static bool isGalaxyY;
 	
