@@ -446,9 +446,9 @@ public class BallControler : MonoBehaviour
 	{
 		// Quantises the touch to tenths of the screen width, then maps it linearly between the
 		// left and right start points.
-		int realBallType = (int)(posX / (Screen.width / 10));
-		realBallType *= (Screen.width / 10);
-		posX = realBallType;
+		int snappedPosX = (int)(posX / (Screen.width / 10));
+		snappedPosX *= (Screen.width / 10);
+		posX = snappedPosX;
 		return ballInitPosLeft.position.x + (ballInitPosRight.position.x - ballInitPosLeft.position.x) * (posX / Screen.width);
 	}
 
@@ -472,11 +472,11 @@ public class BallControler : MonoBehaviour
 		// z.
 		float cosAlpha = Mathf.Abs(Mathf.Cos(Mathf.PI / 180 * railWay.transform.rotation.eulerAngles.x));
 		float sinAlpha = Mathf.Abs(Mathf.Sin(Mathf.PI / 180 * railWay.transform.rotation.eulerAngles.x));
-		float deltairYPosition = curVz * time2 - Physics.gravity.y * cosAlpha * time2 * time2 / 2;
+		float deltaSlopeDistance = curVz * time2 - Physics.gravity.y * cosAlpha * time2 * time2 / 2;
 		ball[ballIndex].transform.position = 
 			new Vector3(curFramePos[ballIndex].position.x, 
-				lastFramePos[ballIndex].y + deltairYPosition * sinAlpha + BALL_RADIUS * cosAlpha, 
-				passBox.position.z + deltairYPosition * cosAlpha - BALL_RADIUS * sinAlpha);
+				lastFramePos[ballIndex].y + deltaSlopeDistance * sinAlpha + BALL_RADIUS * cosAlpha, 
+				passBox.position.z + deltaSlopeDistance * cosAlpha - BALL_RADIUS * sinAlpha);
 		// FLY_Z_SENSIVITY multiplies into y twice, once inside the vector and once on the whole
 		// vector, but only once into x and z.
 		ball[ballIndex].rigidbody.velocity =

@@ -69,8 +69,8 @@ public class PointControler : MonoBehaviour {
 		// Android-only call into the current activity; on other platforms the Java bridge is not
 		// available.
 		AndroidJavaClass classU = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject obj = classU.GetStatic<AndroidJavaObject>("currentActivity");
-		obj.Call("internalHideFeatureView");
+		AndroidJavaObject currentActivity = classU.GetStatic<AndroidJavaObject>("currentActivity");
+		currentActivity.Call("internalHideFeatureView");
 	}
 
 	// Use this for initialization
@@ -180,43 +180,43 @@ public class PointControler : MonoBehaviour {
 	/// and ends the game on the last ball.
 	/// </summary>
 	public void AddNewScore ( int getScore ) {
-		int tog = SHINING_POINT_NULL ;
+		int hitHole = SHINING_POINT_NULL ;
 		switch ( getScore ) {
 		case PointState.POINT_0:
-			tog = SHINING_POINT_NULL ;
+			hitHole = SHINING_POINT_NULL ;
 			break ;
 		case PointState.POINT_10:
-			tog = SHINING_POINT_NULL ;
+			hitHole = SHINING_POINT_NULL ;
 			break ;
 		case PointState.POINT_20:
-			tog = SHINING_POINT_NULL ;
+			hitHole = SHINING_POINT_NULL ;
 			break ;
 		case PointState.POINT_30:
-			tog = SHINING_POINT_30 ;
+			hitHole = SHINING_POINT_30 ;
 			break ;
 		case PointState.POINT_40:
-			tog = SHINING_POINT_40 ;
+			hitHole = SHINING_POINT_40 ;
 			break ;
 		case PointState.POINT_50:
-			tog = SHINING_POINT_50 ;
+			hitHole = SHINING_POINT_50 ;
 			break ;
 		case PointState.POINT_100_L:
 			// The L and R ids are 101 and 102, so they are turned into 100 points here.
 			getScore = 100 ;
-			tog = SHINING_POINT_100_L ;
+			hitHole = SHINING_POINT_100_L ;
 			break ;
 		case PointState.POINT_100_R:
 			getScore = 100 ;
-			tog = SHINING_POINT_100_R ;
+			hitHole = SHINING_POINT_100_R ;
 			break ;
 		default:
-			tog = SHINING_POINT_NULL ;
+			hitHole = SHINING_POINT_NULL ;
 			break ;
 		}
 		
 		// The match is tested against the old lit hole before a new one is picked below.
 		if (shiningHole != SHINING_POINT_NULL) {
-			if (tog == shiningHole) {
+			if (hitHole == shiningHole) {
 				starsPosition.position = shiningPosition[shiningHole].position ;
 				starsEmiter.emit = true ;
 				StartCoroutine(stopStars (1)) ;
@@ -288,8 +288,8 @@ public class PointControler : MonoBehaviour {
 	void OnApplicationPause () 
 	{ 
 		AndroidJavaClass classU = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject obj = classU.GetStatic<AndroidJavaObject>("currentActivity");
-		obj.Call("internalHideFeatureView");
+		AndroidJavaObject currentActivity = classU.GetStatic<AndroidJavaObject>("currentActivity");
+		currentActivity.Call("internalHideFeatureView");
 	}
 	
 	public void initScore(){
